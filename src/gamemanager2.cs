@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Shop-scene controller that returns to the game scene.
+/// </summary>
+public class gamemanager2 : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    public void back()
+    {
+        SceneManager.LoadScene("SampleScene");
+    }
+}
