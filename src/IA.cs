@@ -6,6 +6,10 @@ public class IA : MonoBehaviour
 {
     public InterstitialAd interstitial;
     public bool OneAd;
+    void Start()
+    {
+        RequestInterstitialAds();
+    }
     public void showInterstitialAd()
     {
         if (interstitial.IsLoaded())

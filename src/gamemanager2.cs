@@ -9,7 +9,11 @@ public class gamemanager2 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        // Starts the scrolling of the shop's backgrounds, which stay off until enabler.
+        foreach (pozadie2 p in FindObjectsOfType<pozadie2>())
+        {
+            p.enabler();
+        }
     }
 
     // Update is called once per frame
