@@ -95,9 +95,9 @@ namespace UnityEngine
         public static int height => 1920;
     }
 
+    /// <summary>An orthographic camera.</summary>
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5;
         public static Camera main => FindObjectsOfType<Camera>().FirstOrDefault(c => c.tag == "MainCamera");
 

@@ -49,15 +49,17 @@ public class RuleTests : GameTest
     [Fact]
     public void PhasesGoFromOneToTwoAfterThreePatternsAndToThreeAfterSixMore()
     {
+        // Rows and patterns take about ten seconds a pattern with this seed: phase 2 comes at 31 s,
+        // phase 3 at 84 s.
         Spawn.Phase = 1;
-        Do("wait 15");
+        Do("wait 28");
         Assert.Equal(1, Spawn.Phase);
-        for (int i = 0; i < 120 && Spawn.Phase == 1; i++) Do("wait 1");
+        Do("wait 6");
         Assert.Equal(2, Spawn.Phase);
         Assert.Equal(0.7f, Spawner.WaitTime, 3);
-        Do("wait 20");
+        Do("wait 46");
         Assert.Equal(2, Spawn.Phase);
-        for (int i = 0; i < 240 && Spawn.Phase == 2; i++) Do("wait 1");
+        Do("wait 8");
         Assert.Equal(3, Spawn.Phase);
         Do("wait 4.5");
         Assert.NotEmpty(Object.FindObjectsOfType<Meteor>());
