@@ -44,5 +44,12 @@ public abstract class GameTest : IDisposable
         return UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
     }
 
+    /// <summary>Drops a spinner on the ball and lets the hit play out.</summary>
+    protected static void HitBall()
+    {
+        Place(3, Ball.transform.position.x, Ball.transform.position.y);
+        Do("wait 0.1");
+    }
+
     protected static string Text(string name) => GameObject.Find(name).GetComponent<TMPro.TMP_Text>().text;
 }

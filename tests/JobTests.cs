@@ -94,8 +94,7 @@ public class JobTests : GameTest
     {
         Do("press StartButton", "wait 1");
         Assert.InRange(float.Parse(Text("Scoretext")), 18, 21);
-        Place(3, Ball.transform.position.x, Ball.transform.position.y);
-        Do("wait 0.1");
+        HitBall();
         float high = PlayerPrefs.GetFloat("HighScore");
         Assert.InRange(high, 18, 22);
         Do("press Restart", "wait 0.1");
@@ -127,8 +126,8 @@ public class JobTests : GameTest
     public void ContinueAfterAWatchedAdGivesABoostedBallAndKeepsTheScore()
     {
         Do("press StartButton", "wait 1");
-        Place(3, Ball.transform.position.x, Ball.transform.position.y);
-        Do("wait 0.1", "press Continue");
+        HitBall();
+        Do("press Continue");
         float saved = PlayerPrefs.GetFloat("Lastscore");
         Assert.Equal("Boosted", Ball.tag);
         Assert.Equal(0.04f, Ball.transform.position.y, 3);
@@ -141,8 +140,8 @@ public class JobTests : GameTest
     public void RestartShowsTheInterstitialAndReloads()
     {
         Do("press StartButton", "wait 1");
-        Place(3, Ball.transform.position.x, Ball.transform.position.y);
-        Do("wait 0.1", "press Restart");
+        HitBall();
+        Do("press Restart");
         Assert.Contains("interstitial ad unexpected_platform shown", Log);
         Assert.Equal(0, gamemanager.DeathCounter);
         Do("wait 0.1");

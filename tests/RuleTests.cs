@@ -96,7 +96,7 @@ public class RuleTests : GameTest
         Do("press Lava/Buy", "wait 0.1");
         Assert.Equal(coins, PlayerPrefs.GetInt("currencyPref"));
         Assert.Equal(0, PlayerPrefs.GetInt("Lava"));
-        Assert.NotNull(GameObject.Find("Lava").transform.Find("Buy").gameObject.activeSelf ? "" : null);
+        Assert.True(GameObject.Find("Lava").transform.Find("Buy").gameObject.activeSelf);
     }
 
     [Fact]
@@ -104,8 +104,7 @@ public class RuleTests : GameTest
     {
         PlayerPrefs.SetFloat("HighScore", 5000);
         Do("press StartButton", "wait 1");
-        Place(3, Ball.transform.position.x, Ball.transform.position.y);
-        Do("wait 0.1");
+        HitBall();
         Assert.Equal(5000, PlayerPrefs.GetFloat("HighScore"));
         Assert.InRange(PlayerPrefs.GetFloat("Lastscore"), 18, 22);
     }
@@ -117,8 +116,8 @@ public class RuleTests : GameTest
     {
         Advertisement.result = result;
         Do("press StartButton", "wait 1");
-        Place(3, Ball.transform.position.x, Ball.transform.position.y);
-        Do("wait 0.1", "press Continue", "wait 0.1");
+        HitBall();
+        Do("press Continue", "wait 0.1");
         Assert.Null(Ball);
         Assert.NotNull(GameObject.Find("StartButton"));
     }
@@ -129,8 +128,7 @@ public class RuleTests : GameTest
         Do("press StartButton", "wait 1");
         Object.Destroy(GameObject.Find("restartgame"));
         Do("wait 0.1");
-        Place(3, Ball.transform.position.x, Ball.transform.position.y);
-        Do("wait 0.1");
+        HitBall();
         Assert.Null(GameObject.Find("DeathMenu"));
         Assert.Equal(0, gravity.speed);
         Do("wait 1.3");
