@@ -76,6 +76,6 @@ public class Cannon : MonoBehaviour
     {
         // The ball appears one unit above the launcher so it does not overlap it.
         Startpos = transform.position + new Vector3(0, 1f, 0); 
-        Instantiate(balls[0], Startpos, new Quaternion(0,0,0,0));
+        Instantiate(balls[0], Startpos, Quaternion.identity);
     }
 }

@@ -24,6 +24,8 @@ public class movement : MonoBehaviour
     bool Start_check;
     Vector3 pos;
     float diameter;
+    // Boosts still running on this ball, so one ending does not end another picked up meanwhile.
+    int boosts;
 
     void Awake()
     {
@@ -153,7 +155,11 @@ public class movement : MonoBehaviour
             {
                 Destroy(g1);
             }
-            Destroy(GameObject.FindWithTag("Boost"));
+            GameObject[] g6 = GameObject.FindGameObjectsWithTag("Boost");
+            foreach (GameObject g7 in g6)
+            {
+                Destroy(g7);
+            }
             GameObject[] g2 = GameObject.FindGameObjectsWithTag("Coin");
             foreach (GameObject g3 in g2)
             {
@@ -173,6 +179,7 @@ public class movement : MonoBehaviour
     }
     public IEnumerator boosted()
     {
+        boosts += 1;
         Smoke.SetActive(true);
         Fire.SetActive(true);
 
@@ -186,17 +193,25 @@ public class movement : MonoBehaviour
         main.startLifetimeMultiplier = 2.5f;
         main2.startLifetimeMultiplier = 3f;
         yield return new WaitForSecondsRealtime(BoostTime);
+        boosts -= 1;
 
-        main.startLifetimeMultiplier = 0f;
-        main2.startLifetimeMultiplier = 0f;
-        Smoke.SetActive(false);
-        Fire.SetActive(false);
+        // Flames and tag stay while another boost still runs.
+        if (boosts == 0)
+        {
+            main.startLifetimeMultiplier = 0f;
+            main2.startLifetimeMultiplier = 0f;
+            Smoke.SetActive(false);
+            Fire.SetActive(false);
+        }
         // Removes exactly the +5 it added, so other speed gains stay.
         gravity.speed -= 5;
         // The tag stays Boosted one second longer so the ball does not die right after the boost
         // ends.
         yield return new WaitForSecondsRealtime(1f);
-        transform.tag = "Player";
+        if (boosts == 0)
+        {
+            transform.tag = "Player";
+        }
     }
 
     /// <summary>

@@ -90,6 +90,24 @@ public class JobTests : GameTest
     }
 
     [Fact]
+    public void ASecondBoostKeepsTheBallBoostedUntilItEnds()
+    {
+        Do("press StartButton", "wait 0.5");
+        float speed = gravity.speed;
+        Place(6, Ball.transform.position.x, Ball.transform.position.y);
+        Do("wait 1.5");
+        Place(6, Ball.transform.position.x, Ball.transform.position.y);
+        Do("wait 1.6");
+        Assert.NotNull(GameObject.Find("FX_Fire"));
+        Do("wait 1");
+        Assert.Equal("Boosted", Ball.tag);
+        Assert.InRange(gravity.speed, speed + 5, speed + 5.5f);
+        Do("wait 1.5");
+        Assert.Equal("Player", Ball.tag);
+        Assert.InRange(gravity.speed, speed, speed + 0.5f);
+    }
+
+    [Fact]
     public void ScoreGrowsWithSpeedAndAHigherOneIsSavedAndShown()
     {
         Do("press StartButton", "wait 1");
