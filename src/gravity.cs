@@ -14,7 +14,7 @@ public class gravity : MonoBehaviour
     float Wait = 1;
     void Awake()
     {
-        Cas = 1;
+        Cas = Wait;
         if (gameObject.tag == "Player")
         {
             // The player object uses this class only for the shared speed and does not fall
