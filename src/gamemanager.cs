@@ -66,8 +66,7 @@ public class gamemanager : MonoBehaviour
         else
         {
             // The delay lets the death effects play before the reload.
-            float delay = 1.5f;
-            Invoke("gotoscene", delay);
+            Invoke("gotoscene", 1.5f);
         }
     }
     public void OnPlayButton()
@@ -112,8 +111,7 @@ public class gamemanager : MonoBehaviour
         GameObject.Find("Background2").SetActive(false);
         scene.SetTrigger("Shop");
         // Delay matched to the Shop animation before the scene loads.
-        float delay3 = 1.55f;
-        Invoke("gotoscene2", delay3);
+        Invoke("gotoscene2", 1.55f);
     }
     public void OnPlayButton4()
     {
